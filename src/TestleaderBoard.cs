@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Each method hands one store product id to Billing_New.purchase; the id string must match the

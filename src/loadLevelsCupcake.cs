@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using UnityEngine.UI;
 using System.Collections.Generic;
 
 /// <summary>
@@ -903,9 +902,8 @@ public class loadLevelsCupcake : MonoBehaviour {
 		levelCompletePrompt.transform.FindChild ("prompt/YourscoreValue").gameObject.GetComponent<UILabel>().text = onCashClickCupcake.currentCashAmount.ToString();
 
 
-		// This reads level.selected_level, not level_cupcake.selected_level. On level 60 Replay
-		// takes Next's position and Next is hidden.
-		if (level.selected_level == 60) {
+		// On level 60 Replay takes Next's position and Next is hidden.
+		if (level_cupcake.selected_level == 60) {
 			levelCompletePrompt.transform.FindChild ("prompt/replay").gameObject.transform.position = levelCompletePrompt.transform.FindChild ("prompt/next").gameObject.transform.position;
 			levelCompletePrompt.transform.FindChild ("prompt/next").gameObject.SetActive (false);
 		}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Shop and milestone pop-up controller. Only one prompt panel plus the prompt_trans overlay is
