@@ -92,8 +92,32 @@ public class LeaderboardScript_New: MonoBehaviour
             }
         }
     }
+    /// <summary>
+    /// Handles each load callback once: loaded progress is written to the local file and merged,
+    /// and a save count above 0 (from a device that has saved) has the progress slot loaded.
+    /// </summary>
     void Update()
     {
+        if (onloadReturned)
+        {
+            onloadReturned = false;
+            int saveCount;
+            if (loadedstring != null && loadedstring.Contains("#LevelStatus#"))
+            {
+                savecloudData(loadedstring);
+                ReadGameDataLocally_afterLoading();
+            }
+            else if (int.TryParse(loadedstring, out saveCount) && saveCount > 0)
+            {
+                using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+                {
+                    using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
+                    {
+                        activity.Call("loadGameState", "cookingstoryNew");
+                    }
+                }
+            }
+        }
     }
     /// <summary>
     /// Only acts when the "isTestingId" flag is set. Otherwise the button does nothing.
@@ -109,7 +133,7 @@ public class LeaderboardScript_New: MonoBehaviour
     }
     public void submitScore(int sc)
     {
-
+        submit_score(sc);
     }
     /// <summary>
     /// Same gate and the same sign-in-or-show pattern as ConncetButtonPress, but it opens
@@ -176,9 +200,23 @@ public class LeaderboardScript_New: MonoBehaviour
     }
     void unlock_achiv_non(string reportAchievementID)
     {
+        using (var cls = new AndroidJavaClass("com.games.apps.main.MainPanelActivity")) // AndroidPlugin
+        {
+            using (var obj = cls.GetStatic<AndroidJavaObject>("ctx"))
+            {
+                obj.Call("CallUnlockAchievements", reportAchievementID);
+            }
+        }
     }
     void unlock_achiv_inc(string INC_ACHIEVEMENT_ID, int val)
     {
+        using (var cls = new AndroidJavaClass("com.games.apps.main.MainPanelActivity")) // AndroidPlugin
+        {
+            using (var obj = cls.GetStatic<AndroidJavaObject>("ctx"))
+            {
+                obj.Call("CallUnlockIncrementalAchievements", INC_ACHIEVEMENT_ID, val);
+            }
+        }
     }
     /// <summary>
     /// Forwarded only under the "isTestingId" flag, the same as the UI calls.
@@ -217,11 +255,12 @@ public class LeaderboardScript_New: MonoBehaviour
     }
 
     /// <summary>
-    /// Uploads the whole local progress file under the "cookingstoryNew" slot. getStringFile throws
-    /// if GameNewDATA.txt does not exist yet, and the coroutine then stops before the upload.
+    /// Writes the local progress file from the prefs as they stand, then uploads it under the
+    /// "cookingstoryNew" slot.
     /// </summary>
     public IEnumerator MakeScreenshotAndSaveGameData()
     {
+        savegameLocally();
         getStringFile();
         yield return new WaitForSeconds(1f);
         using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
@@ -248,8 +287,58 @@ public class LeaderboardScript_New: MonoBehaviour
         StartCoroutine(MakeScreenshotAndSaveGameData_1());
     }
 
+    /// <summary>
+    /// Writes GameNewDATA.txt in the sections and field order that ReadGameDataLocally_afterLoading
+    /// reads, each closed by "#end#", numbers as numbers and flags as True or False.
+    /// </summary>
     public void savegameLocally()
     {
+        StreamWriter sw = new StreamWriter(filePath + fileNameLocal + fileExt);
+        writeSection(sw, "#LevelStatus#", string.Join(",", PlayerPrefsX.GetIntArray("level_no_array")));
+        writeSection(sw, "#LevelStarStatus#", string.Join(",", PlayerPrefsX.GetIntArray("level_star_array")));
+        writeSection(sw, "#AllPrefabsKey#", intKeys("Total_Cash", "leaderBoardScore", "ToasterMachine_Upgrade_No", "HoneyTeaMachine_Upgrade_No",
+            "LemonTeaMachine_Upgrade_No", "DrinkMachine_Upgrade_No", "toast_Upgrade_No", "lemonTea_Upgrade_No", "honeyTea_Upgrade_No",
+            "coldDrink_Upgrade_No", "yellowSas_Upgrade_No", "greenSas_Upgrade_No", "redSas_Upgrade_No", "cupcake_upgrade_No", "gujia_upgrade_No",
+            "corn_upgrade_No", "cake_upgrade_No", "sandwich_upgrade_No", "breadPlate_Number", "ToasterMachine_quantity", "HoneyTeaMachine_quantity",
+            "LemonTeaMachine_quantity", "DrinkMachine_quantity", "cupcake_quantity", "gujia_quantity", "corn_quantity", "cake_quantity",
+            "sandwich_quantity") + "," + boolKeys("is_yellowSas_bought", "is_greenSas_bought", "is_redSas_bought", "isCupcakeBought",
+            "isGujiaBought", "isCornBought", "isCakeBought", "isSandwichBought", "isTutorial", "isCoffeeTutorial", "isBurnTutorial",
+            "isbreadBurnTutorial") + "," + intKeys("AddTimer", "AddMultiplier"));
+        writeSection(sw, "#LevelCupcakeStatus#", string.Join(",", PlayerPrefsX.GetIntArray("Level_no_arrayCupcake")));
+        writeSection(sw, "#LevelCupcakeStarStatus#", string.Join(",", PlayerPrefsX.GetIntArray("Level_star_arrayCupcake")));
+        writeSection(sw, "#AllPrefabsKeyCupcake#", intKeys("totalItemTypeBought", "baseBuyCount", "baseFillBuyCount", "creamBuyCount",
+            "icingBuyCount", "fruitBuyCount", "toppingsBuyCount", "PuddingBuyCount", "sweetBallCount_cupcake", "cookieCount_cupcake",
+            "colorcandyCount_cupcake", "base_upgradeNo", "baseFill_upgradeNo", "cream_upgradeNo", "icing_upgradeNo", "fruits1_upgradeNo",
+            "fruits2_upgradeNo", "fruits3_upgradeNo", "topping1_upgradeNo", "topping2_upgradeNo", "topping3_upgradeNo", "Pudding1_upgradeNo",
+            "Pudding2_upgradeNo", "Pudding3_upgradeNo") + "," + boolKeys("removeAdd", "unlimitedPudding", "isTutorial_cupcake", "IsCupcakeStoryOpen"));
+        writeSection(sw, "#LevelSaladStatus#", string.Join(",", PlayerPrefsX.GetIntArray("Level_no_arraySaladBar")));
+        writeSection(sw, "#LevelSaladStarStatus#", string.Join(",", PlayerPrefsX.GetIntArray("Level_star_arraySaladBar")));
+        writeSection(sw, "#AllPrefabsKeySaladBar#", boolKeys("isSaladBarBought", "isCandy1_Bought_saladBar", "isCandy2_Bought_saladBar",
+            "isCandy3_Bought_saladBar", "isSalad_Bought_saladBar", "isNodle_Bought_saladBar", "isNacho_Bought_saladBar") + "," + intKeys(
+            "plateCount_saladBar", "teaCount_saladBar", "hotTeaCount_saladBar", "coldrinkCount_saladBar", "frenchFryCount_saladBar",
+            "stoveCount_saladBar", "isCandy1_count_saladBar", "isCandy2_count_saladBar", "isCandy3_count_saladBar", "stoveUpgradeNo_saladBar",
+            "teaMachineUpgradeNo_saladBar", "hotTeaMachineUpgradeNo_saladBar", "fryMachineUpgradeNo_saladBar", "rotiUpgradeNo_saladBar",
+            "teaUpgradeNo_saladBar", "hotTeaUpgradeNo_saladBar", "fryUpgradeNo_saladBar", "saladUpgradeNo_saladBar", "nodleUpgradeNo_saladBar",
+            "nachoUpgradeNo_saladBar", "candy1UpgradeNo_saladBar", "candy2UpgradeNo_saladBar", "candy3UpgradeNo_saladBar"));
+        sw.Flush();
+        sw.Close();
+    }
+
+    void writeSection(StreamWriter sw, string marker, string line)
+    {
+        sw.WriteLine(marker);
+        sw.WriteLine(line);
+        sw.WriteLine("#end#");
+    }
+
+    string intKeys(params string[] keys)
+    {
+        return string.Join(",", Array.ConvertAll(keys, k => PlayerPrefs.GetInt(k).ToString()));
+    }
+
+    string boolKeys(params string[] keys)
+    {
+        return string.Join(",", Array.ConvertAll(keys, k => PlayerPrefsX.GetBool(k).ToString()));
     }
 
     void getStringFile()
@@ -284,8 +373,7 @@ public class LeaderboardScript_New: MonoBehaviour
         }
         string[] ary = null;
         // Counts of unlocked levels, where 1 means unlocked: one from the cloud line and one from
-        // local storage. They are not reset before the cupcake and salad bar comparisons, so the
-        // totals from earlier sections carry into the later ones.
+        // local storage. Each section counts its own levels.
         int total_value_current = 0,total_value_storage = 0;
         while ((line = sr.ReadLine()) != "#end#")
         {
@@ -491,6 +579,7 @@ public class LeaderboardScript_New: MonoBehaviour
                 ary = line.Split(',');
             }
             Level_no_arrayTemp_cupcake = PlayerPrefsX.GetIntArray("Level_no_arrayCupcake");
+            total_value_current = 0; total_value_storage = 0;
             for (int i = 0; i < 60; i++)
             {
                 if (ary[i] == "1")
@@ -503,8 +592,7 @@ public class LeaderboardScript_New: MonoBehaviour
                 }
             }
 
-            // Same rule as the story levels, but the counts still include the totals from the
-            // story section.
+            // Same rule as the story levels.
             if (total_value_current >= total_value_storage)
             {
                 for (int i = 0; i < 60; i++)
@@ -608,6 +696,7 @@ public class LeaderboardScript_New: MonoBehaviour
                 ary = line.Split(',');
             }
             Level_no_arrayTemp_saladBar = PlayerPrefsX.GetIntArray("Level_no_arraySaladBar");
+            total_value_current = 0; total_value_storage = 0;
             for (int i = 0; i < 60; i++)
             {
                 if (ary[i] == "1")

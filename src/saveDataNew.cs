@@ -34,9 +34,9 @@ public class saveDataNew : MonoBehaviour {
 
 				Debug.Log ("file exists");
 
-				// Only cloud data holding this marker replaces the local file; any other text is
-				// ignored and the local file is kept.
-				if (adtest.loadedstring.Contains ("#TotalLevelUnlock_mode1#")) {
+				// Only cloud data holding the marker that savegameLocally_island1 writes replaces the
+				// local file; any other text is ignored and the local file is kept.
+				if (adtest.loadedstring.Contains ("#SaveScore#")) {
 				
 
 					Debug.Log ("file contain,,,,,");

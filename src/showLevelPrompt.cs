@@ -30,11 +30,14 @@ public class showLevelPrompt : MonoBehaviour {
 	public UIPanel prompt_exit;
 
 	Store_Manager SM;
+	// The progress save runs on the "Engine" object, which outlives the level load of a buy.
+	LeaderboardScript_New LSN;
 
 	// Use this for initialization
 	void Start () {
 		// The list order has no effect on lookup, but every panel must be added here, because
 		// GoToPanel and closeprompt only hide panels that are in this list.
+		LSN = GameObject.Find("Engine").GetComponent<LeaderboardScript_New>();
 		panels = new List<UIPanel> ();
 		panels.Add(prompt_level3);
 		panels.Add(prompt_level5);
@@ -133,7 +136,7 @@ public class showLevelPrompt : MonoBehaviour {
 		// prompt over whatever is open. For example, 1500 coins becomes 300 here, and the corn
 		// stock rises by 9.
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 1200) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			// The balance is read again after the check, so the check and the deduction must stay
 			// together with nothing in between that changes Total_Cash.
@@ -153,7 +156,7 @@ public class showLevelPrompt : MonoBehaviour {
 
 	public void buy_redSas(){
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 100) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", (PlayerPrefs.GetInt ("Total_Cash") - 100));
 			PlayerPrefsX.SetBool("is_redSas_bought",true);
@@ -170,7 +173,7 @@ public class showLevelPrompt : MonoBehaviour {
 
 	public void buy_greenSas(){
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 2000) {
-			StartCoroutine(GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", (PlayerPrefs.GetInt ("Total_Cash") - 2000));
 			
@@ -190,7 +193,7 @@ public class showLevelPrompt : MonoBehaviour {
 	public void buy_lemonTeaDispenser(){
 
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 200 ) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - 200);
 			// The quantity is set to 1 rather than added, so buying again charges 200 but still
@@ -210,7 +213,7 @@ public class showLevelPrompt : MonoBehaviour {
 	public void buy_lemonTeaDispenser2(){
 		
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 700 ) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			// This writes DrinkMachine_quantity, not the LemonTeaMachine key used by
 			// buy_lemonTeaDispenser.
 			PlayerPrefs.SetInt ("DrinkMachine_quantity", 1);
@@ -231,7 +234,7 @@ public class showLevelPrompt : MonoBehaviour {
 	public void buy_cupcake(){
 		
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 250) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", (PlayerPrefs.GetInt ("Total_Cash") - 250));
 			// Stock adds 9 per purchase on top of whatever the player already has.
@@ -251,7 +254,7 @@ public class showLevelPrompt : MonoBehaviour {
 	public void buy_gujia(){
 		
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 250) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", (PlayerPrefs.GetInt ("Total_Cash") - 250));
 			PlayerPrefs.SetInt ("gujia_quantity", PlayerPrefs.GetInt ("gujia_quantity") + 9);
@@ -275,7 +278,7 @@ public class showLevelPrompt : MonoBehaviour {
 
 	public void buy_cake(){
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 1500) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", (PlayerPrefs.GetInt ("Total_Cash") - 1500));
 			PlayerPrefs.SetInt ("cake_quantity", PlayerPrefs.GetInt ("cake_quantity") + 9);
@@ -294,7 +297,7 @@ public class showLevelPrompt : MonoBehaviour {
 	public void buy_sandwich(){
 
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 3000) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", (PlayerPrefs.GetInt ("Total_Cash") - 3000));
 			PlayerPrefs.SetInt ("sandwich_quantity", PlayerPrefs.GetInt ("sandwich_quantity") + 9);
@@ -314,7 +317,7 @@ public class showLevelPrompt : MonoBehaviour {
 
 	public void buy_yellowSas(){
 		if (PlayerPrefs.GetInt ("Total_Cash") >= 350) {
-			StartCoroutine (GameObject.Find("Engine").GetComponent<LeaderboardScript_New>().MakeScreenshotAndSaveGameData ());
+			LSN.StartCoroutine (LSN.MakeScreenshotAndSaveGameData ());
 			NewSoundController.Static.Play_itemBuy ();
 			PlayerPrefs.SetInt ("Total_Cash", (PlayerPrefs.GetInt ("Total_Cash") - 350));
 			// Upgrade buys only set a flag. The price is charged again on each buy, even though

@@ -35,10 +35,12 @@ public abstract class GameTest
 
 	protected static bool Active(GameObject root, string path) { return root.transform.Find(path).gameObject.activeSelf; }
 
-	/// <summary>The "Engine" object every scene finds, with its services.</summary>
+	/// <summary>The "Engine" object every scene finds, with its services, kept through loads as the boot keeps it.</summary>
 	protected static GameObject EngineObject()
 	{
-		return Obj("Engine", null, typeof(LeaderboardScript_New), typeof(saveDataNew));
+		var go = Obj("Engine", null, typeof(LeaderboardScript_New), typeof(saveDataNew));
+		UnityEngine.Object.DontDestroyOnLoad(go);
+		return go;
 	}
 
 	/// <summary>The sound controller with two channels and a named clip for each sound.</summary>

@@ -21,7 +21,7 @@ namespace UnityEngine
 		/// <summary>Builds a scene's objects when a level loads; they wake on the next frame.</summary>
 		public static Action<string> OnLoadLevel;
 
-		/// <summary>Every line logged since the last Reset.</summary>
+		/// <summary>Every line logged since the last Reset, errors and exceptions with their type first.</summary>
 		public static readonly List<string> Log = new List<string>();
 
 		public static bool quit;
@@ -36,7 +36,7 @@ namespace UnityEngine
 
 		static Host()
 		{
-			Application.logMessageReceived += (text, stack, type) => Log.Add(text);
+			Application.logMessageReceived += (text, stack, type) => Log.Add(type == LogType.Log ? text : type + ": " + text);
 		}
 
 		/// <summary>Starts clean: no objects, time 0, the given prefs folder (a new one if none) and scene.</summary>
