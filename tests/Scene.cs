@@ -9,7 +9,26 @@ using Xunit;
 
 public abstract class GameTest
 {
-	protected GameTest() { Host.Reset(); }
+	/// <summary>A clean engine, and the game's statics as a new run of the program has them.</summary>
+	protected GameTest()
+	{
+		Host.Reset();
+		levelstardata_cupcake.Level_no_arrayCupcake = new int[60];
+		levelstardata_cupcake.Level_star_arrayCupcake = new int[60];
+		level_cupcake.selected_level = 1;
+		manager.isTimeOut = manager.isDustbinAnim = dusbin_charges_Cupcake.isDustbinAnim = false;
+		loadLevels.isLevelComplete = loadLevels.isStoreOpenInGamePlay = loadLevels_saladBar.isStoreOpenInGamePlay = false;
+		loadLevelsCupcake.isStoreOpenInGamePlay = loadLevelsCupcake.isLevelComplete = customer_generatorCupcake.regenerateCustomers = false;
+		LeaderboardScript_New.onloadReturned = adtest.onloadReturned = false;
+		LeaderboardScript_New.loadedstring = adtest.loadedstring = null;
+		gamelogic_engine.isSound = gamelogic_engine.isBGSound = true;
+		AdsManager.showFullAddCounter = 0;
+		AdsManager.bannerShown = false;
+		StoreManagerScript.isOnceUpdateValue = StoreManagerScript.isPack1Bought = StoreManagerScript.isPack2Bought = StoreManagerScript.isPack3Bought
+			= StoreManagerScript.isPack4Bought = StoreManagerScript.isPack5Bought = StoreManagerScript.isPack1Bought_cupcake
+			= StoreManagerScript.isPack2Bought_cupcake = StoreManagerScript.isPack3Bought_cupcake = StoreManagerScript.isPack4Bought_cupcake = false;
+		onCashClickCupcake.currentCashAmount = customersCupcake.customerServed = customersCupcake.customerLost = dataEntry_cupcake.customersGenerated = 0;
+	}
 
 	/// <summary>An object, under a parent if given, with the named components.</summary>
 	protected static GameObject Obj(string path, GameObject parent = null, params Type[] components)
