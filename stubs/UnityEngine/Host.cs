@@ -155,6 +155,14 @@ namespace UnityEngine
 			if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnEnable", null);
 		}
 
+		/// <summary>Public list and array fields are never null on a scene object, as the engine's serializer leaves them.</summary>
+		internal static void Serialized(Component c)
+		{
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.GetValue(c) == null && (f.FieldType.IsArray || (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))))
+					f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
+		}
+
 		internal static void Added(Component c)
 		{
 			if (inFrame && c is MonoBehaviour && c.gameObject.activeInHierarchy && !c.gameObject.IsPrefab) Wake((MonoBehaviour)c);
@@ -308,7 +316,11 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			copy.transform.position = source.transform.position;
 			foreach (var pair in map.ToList())
-				if (pair.Key is Component) CopyFields((Component)pair.Key, (Component)pair.Value, map);
+				if (pair.Key is Component)
+				{
+					CopyFields((Component)pair.Key, (Component)pair.Value, map);
+					Serialized((Component)pair.Value);
+				}
 			if (inFrame) foreach (MonoBehaviour b in Subtree(copy).Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsOf<MonoBehaviour>())) Wake(b);
 			return map[original];
 		}

@@ -93,6 +93,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			Component c = Attach((Component)Activator.CreateInstance(type));
+			Host.Serialized(c);
 			Host.Added(c);
 			return c;
 		}
