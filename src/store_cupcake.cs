@@ -298,7 +298,11 @@ public class store_cupcake : MonoBehaviour {
 		PlayerPrefs.SetInt("sweetBallCount_cupcake", (PlayerPrefs.GetInt("sweetBallCount_cupcake")+10));
 		PlayerPrefs.SetInt("cookieCount_cupcake", (PlayerPrefs.GetInt("cookieCount_cupcake")+10));
 		PlayerPrefs.SetInt("colorcandyCount_cupcake", (PlayerPrefs.GetInt("colorcandyCount_cupcake")+10));
+		// initial_item finds its rows by name, so the item panel is shown while it runs.
+		bool shown = Panel_itemBuy.activeSelf;
+		Panel_itemBuy.SetActive(true);
 		initial_item();
+		Panel_itemBuy.SetActive(shown);
 	}
 	
 	/// <summary>
@@ -319,7 +323,11 @@ public class store_cupcake : MonoBehaviour {
 		PlayerPrefs.SetInt("Pudding1_upgradeNo", 3);
 		PlayerPrefs.SetInt("Pudding2_upgradeNo", 3);
 		PlayerPrefs.SetInt("Pudding3_upgradeNo", 3);
+		// initial_upgrades finds its rows by name, so the upgrade panel is shown while it runs.
+		bool shown = Panel_itemUpgrade.activeSelf;
+		Panel_itemUpgrade.SetActive(true);
 		initial_upgrades();
+		Panel_itemUpgrade.SetActive(shown);
 	}
 	
 	void itemBuy_btn()

@@ -50,7 +50,7 @@ public abstract class GameTest
 		return Obj(path, parent).AddComponent<T>();
 	}
 
-	protected static string Label(GameObject root, string path) { return root.transform.Find(path).GetComponent<UILabel>().text; }
+	protected static string Label(GameObject root, string path) { return (path == "" ? root.transform : root.transform.Find(path)).GetComponent<UILabel>().text; }
 
 	protected static bool Active(GameObject root, string path) { return root.transform.Find(path).gameObject.activeSelf; }
 
