@@ -62,17 +62,17 @@ public abstract class GameTest
 		return go;
 	}
 
-	/// <summary>The sound controller with two channels and a named clip for each sound.</summary>
+	/// <summary>The sound controller with two channels and a named clip for each sound; the clips are short, so each plays on channel 0.</summary>
 	protected static NewSoundController Sound()
 	{
 		var go = new GameObject("SoundController");
 		var s = go.AddComponent<NewSoundController>();
 		s.audioSources = new[] { go.AddComponent<AudioSource>(), Obj("channel2").AddComponent<AudioSource>() };
 		foreach (var f in typeof(NewSoundController).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
-			f.SetValue(s, new AudioClip { name = f.Name, length = 0.5f });
+			f.SetValue(s, new AudioClip { name = f.Name, length = 0f });
 		NewSoundController.Static = s;
 		return s;
 	}
 
-	protected static AudioClip LastSound() { return NewSoundController.Static.audioSources.Select(a => a.lastPlayed).LastOrDefault(c => c != null); }
+	protected static AudioClip LastSound() { return NewSoundController.Static.audioSources[0].lastPlayed; }
 }
