@@ -444,6 +444,7 @@ public class loadLevelsCupcake : MonoBehaviour {
 
 		pauseBtn.SetActive(false);
 		StartCoroutine("startAdd");
+		StartCoroutine("levelFail_routine");
 		
 	}
 	/// <summary>

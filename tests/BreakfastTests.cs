@@ -170,10 +170,8 @@ public class BreakfastTests : GameTest
 		Host.Reset(Application.persistentDataPath, scene);
 		EngineObject();
 		Sound();
-		prompts = new GameObject("level_buy_panel");
-		var slp = prompts.AddComponent<showLevelPrompt>();
-		foreach (var f in typeof(showLevelPrompt).GetFields().Where(f => f.FieldType == typeof(UIPanel)))
-			f.SetValue(slp, Obj(f.Name).AddComponent<UIPanel>());
+		var slp = PromptPanels<showLevelPrompt>();
+		prompts = slp.gameObject;
 		for (int i = 1; i <= 6; i++) Obj("prompt/Page_1/InApp" + i + "/buy_btn/Label", slp.BuyCoins.gameObject, typeof(UILabel));
 		Host.Frame();
 		return slp;

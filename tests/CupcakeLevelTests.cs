@@ -175,6 +175,7 @@ public class CupcakeLevelTests : CupcakeTest
 		Assert.Equal("45", Label(failed, "prompt/TargetValue"));
 		Assert.Equal(0, PlayerPrefs.GetInt("continusNoLevelWin"));
 		Assert.Equal(1, AdsManager.showFullAddCounter);
+		Assert.Equal(new[] { "6", "30" }, new[] { Label(GameObject.Find("lost_customer_fail"), ""), Label(GameObject.Find("coins_fail"), "") });
 	}
 
 	/// <summary>Starts a level and judges it at once with the given state.</summary>

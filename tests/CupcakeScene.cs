@@ -86,13 +86,9 @@ public abstract class CupcakeTest : GameTest
 		puddingBtn = Obj("PuddingBtn");
 		blkBg = Obj("blk_bg");
 
-		buyPanel = new GameObject("level_buy_panel");
-		var slp = buyPanel.AddComponent<showLevelPrompt_cupcake>();
-		foreach (var f in typeof(showLevelPrompt_cupcake).GetFields().Where(f => f.FieldType == typeof(UIPanel)))
-		{
-			f.SetValue(slp, Obj(f.Name).AddComponent<UIPanel>());
-			GameObject.Find(f.Name).SetActive(false);
-		}
+		var slp = PromptPanels<showLevelPrompt_cupcake>();
+		buyPanel = slp.gameObject;
+		foreach (var panel in slp.GetType().GetFields().Where(f => f.FieldType == typeof(UIPanel))) ((UIPanel)panel.GetValue(slp)).gameObject.SetActive(false);
 		slp.total_coins = Obj("total_coins", null, typeof(UILabel));
 
 		levelLoader = Obj("levelLoader", null, typeof(itemPrices_cupcake));

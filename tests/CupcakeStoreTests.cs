@@ -202,10 +202,8 @@ public class CupcakeStoreTests : GameTest
 	{
 		Host.Reset(Application.persistentDataPath, scene);
 		Sound();
-		prompts = new GameObject("level_buy_panel");
-		var slp = prompts.AddComponent<showLevelPrompt_cupcake>();
-		foreach (var f in typeof(showLevelPrompt_cupcake).GetFields().Where(f => f.FieldType == typeof(UIPanel)))
-			f.SetValue(slp, Obj(f.Name).AddComponent<UIPanel>());
+		var slp = PromptPanels<showLevelPrompt_cupcake>();
+		prompts = slp.gameObject;
 		slp.total_coins = Obj("total_coins", null, typeof(UILabel));
 		Host.Frame();
 		return slp;

@@ -54,6 +54,15 @@ public abstract class GameTest
 
 	protected static bool Active(GameObject root, string path) { return root.transform.Find(path).gameObject.activeSelf; }
 
+	/// <summary>The prompts' holder "level_buy_panel", each of its UIPanel fields on an object of that name.</summary>
+	protected static T PromptPanels<T>() where T : MonoBehaviour, new()
+	{
+		var holder = new GameObject("level_buy_panel").AddComponent<T>();
+		foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(UIPanel)))
+			f.SetValue(holder, Obj(f.Name).AddComponent<UIPanel>());
+		return holder;
+	}
+
 	/// <summary>The "Engine" object every scene finds, with its services, kept through loads as the boot keeps it.</summary>
 	protected static GameObject EngineObject()
 	{

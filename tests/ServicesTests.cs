@@ -59,11 +59,7 @@ public class ServicesTests : GameTest
 
 	GameObject PromptScene()
 	{
-		var go = new GameObject("level_buy_panel");
-		var slp = go.AddComponent<showLevelPrompt>();
-		foreach (var f in typeof(showLevelPrompt).GetFields().Where(f => f.FieldType == typeof(UIPanel)))
-			f.SetValue(slp, Obj(f.Name).AddComponent<UIPanel>());
-		return go;
+		return PromptPanels<showLevelPrompt>().gameObject;
 	}
 
 	[Fact]
