@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal static double now;
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
-		public static float time { get { return (float)now; } }
 		public static int frameCount { get; internal set; }
 	}
 
@@ -23,7 +22,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Write(message, LogType.Log); }
-		public static void LogWarning(object message) { Write(message, LogType.Warning); }
 		public static void LogError(object message) { Write(message, LogType.Error); }
 		public static void LogException(Exception e) { Write(e, LogType.Exception); }
 
@@ -57,7 +55,7 @@ namespace UnityEngine
 		public static int sleepTimeout { get; set; } = -2;
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, Return = 13 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public static class Input
 	{
@@ -80,21 +78,17 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
-		public static void DeleteKey(string key) { values.Remove(key); Save(); }
-		public static void DeleteAll() { values.Clear(); Save(); }
 
 		static void Set(string key, object value) { values[key] = value; Save(); }
 
 		public static void Save()
 		{
 			Directory.CreateDirectory(Application.persistentDataPath);
-			File.WriteAllLines(FilePath, values.Select(kv => Escape(kv.Key) + "\t" + (kv.Value is int ? "i" : kv.Value is float ? "f" : "s")
+			File.WriteAllLines(FilePath, values.Select(kv => Escape(kv.Key) + "\t" + (kv.Value is int ? "i" : "s")
 				+ "\t" + Escape(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 		}
 
@@ -106,8 +100,7 @@ namespace UnityEngine
 			{
 				string[] f = line.Split('\t');
 				string text = Unescape(f[2]);
-				values[Unescape(f[0])] = f[1] == "i" ? int.Parse(text, CultureInfo.InvariantCulture)
-					: f[1] == "f" ? (object)float.Parse(text, CultureInfo.InvariantCulture) : text;
+				values[Unescape(f[0])] = f[1] == "i" ? (object)int.Parse(text, CultureInfo.InvariantCulture) : text;
 			}
 		}
 
@@ -180,7 +173,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0f) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -260,15 +252,13 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) { bools[name] = value; }
-		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 	}
 
 	/// <summary>Plays nothing aloud: a clip counts as playing for its length, and the last clip is kept.</summary>
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip, lastPlayed;
+		public AudioClip lastPlayed;
 		public bool mute;
-		public float volume = 1f;
 		public int playCount;
 		double playingUntil = -1;
 
@@ -281,7 +271,6 @@ namespace UnityEngine
 			playingUntil = Math.Max(playingUntil, Time.now + (clip == null ? 0f : clip.length));
 		}
 
-		public void Play() { PlayOneShot(clip); }
 		public void Stop() { playingUntil = -1; }
 	}
 

@@ -227,7 +227,7 @@ namespace UnityEngine
 		internal static void StopRoutines(MonoBehaviour owner, string name)
 		{
 			foreach (Coroutine co in routines)
-				if (co.owner == owner && (name == null || co.methodName == name)) co.stopped = true;
+				if (co.owner == owner && co.methodName == name) co.stopped = true;
 		}
 
 		static void Resume(Coroutine co)

@@ -100,8 +100,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
 
-		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
-
 		public T GetComponentInChildren<T>()
 		{
 			T found = GetComponent<T>();
@@ -156,7 +154,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
 	}
@@ -194,9 +191,6 @@ namespace UnityEngine
 		/// <summary>Stops the coroutines started with this name; each stops at its next yield.</summary>
 		public void StopCoroutine(string methodName) { Host.StopRoutines(this, methodName); }
 
-		public void StopAllCoroutines() { Host.StopRoutines(this, null); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine
@@ -226,7 +220,6 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get { return local; } set { local = value; } }
 		public Vector3 localScale { get; set; } = Vector3.one;
-		public Quaternion rotation { get; set; } = Quaternion.identity;
 
 		public Vector3 position
 		{
