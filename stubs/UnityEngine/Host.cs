@@ -88,7 +88,7 @@ namespace UnityEngine
 		{
 			inputs.Enqueue(() =>
 			{
-				var colliders = go.GetComponentsOf<Collider>();
+				var colliders = go.Live<Collider>();
 				if (go.activeInHierarchy && (colliders.Count == 0 || colliders.Any(c => c.enabled))) go.SendMessage("OnMouseDown");
 			});
 			Frame();
@@ -133,8 +133,6 @@ namespace UnityEngine
 			return go;
 		}
 
-		internal static List<T> GetComponentsOf<T>(this GameObject go) { return go.components.Where(c => !c.destroyed).OfType<T>().ToList(); }
-
 		internal static void Register(GameObject go) { all.Add(go); }
 
 		internal static IEnumerable<GameObject> SceneObjects() { return all.Where(go => !go.destroyed && !go.IsPrefab).ToList(); }
@@ -142,7 +140,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> Behaviours(bool awake)
 		{
 			return SceneObjects().Where(go => go.activeInHierarchy)
-				.SelectMany(go => go.GetComponentsOf<MonoBehaviour>()).Where(b => b.awake == awake).ToList();
+				.SelectMany(go => go.Live<MonoBehaviour>()).Where(b => b.awake == awake).ToList();
 		}
 
 		static bool Alive(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
@@ -171,7 +169,7 @@ namespace UnityEngine
 		internal static void Activated(GameObject go)
 		{
 			if (go.IsPrefab) return;
-			foreach (MonoBehaviour b in Subtree(go).Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsOf<MonoBehaviour>()))
+			foreach (MonoBehaviour b in Subtree(go).Where(g => g.activeInHierarchy).SelectMany(g => g.Live<MonoBehaviour>()))
 			{
 				if (!b.awake) { if (inFrame) Wake(b); }
 				else if (b.enabled) Call(b, "OnEnable", null);
@@ -321,7 +319,7 @@ namespace UnityEngine
 					CopyFields((Component)pair.Key, (Component)pair.Value, map);
 					Serialized((Component)pair.Value);
 				}
-			if (inFrame) foreach (MonoBehaviour b in Subtree(copy).Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsOf<MonoBehaviour>())) Wake(b);
+			if (copy.activeInHierarchy) Activated(copy);
 			return map[original];
 		}
 

@@ -98,7 +98,9 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T GetComponent<T>() { return components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault(); }
+		internal List<T> Live<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToList(); }
+
+		public T GetComponent<T>() { return Live<T>().FirstOrDefault(); }
 
 		public T GetComponentInChildren<T>()
 		{
