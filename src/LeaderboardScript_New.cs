@@ -255,14 +255,14 @@ public class LeaderboardScript_New: MonoBehaviour
     }
 
     /// <summary>
-    /// Writes the local progress file from the prefs as they stand, then uploads it under the
-    /// "cookingstoryNew" slot.
+    /// Waits one second, so the buy that started it has landed, then writes the local progress
+    /// file from the prefs as they stand and uploads it under the "cookingstoryNew" slot.
     /// </summary>
     public IEnumerator MakeScreenshotAndSaveGameData()
     {
+        yield return new WaitForSeconds(1f);
         savegameLocally();
         getStringFile();
-        yield return new WaitForSeconds(1f);
         using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
             using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))

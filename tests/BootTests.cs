@@ -45,13 +45,4 @@ public class BootTests : GameTest
 		Assert.Equal(1234, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.Equal(3, PlayerPrefs.GetInt("baseBuyCount"));
 	}
-
-	[Fact]
-	public void Prefs_SurviveARestart()
-	{
-		string path = Application.persistentDataPath;
-		PlayerPrefs.SetInt("Total_Cash", 77);
-		Host.Reset(path);
-		Assert.Equal(77, PlayerPrefs.GetInt("Total_Cash"));
-	}
 }

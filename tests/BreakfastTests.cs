@@ -194,8 +194,9 @@ public class BreakfastTests : GameTest
 		Assert.Equal(300, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.Equal(9, PlayerPrefs.GetInt("corn_quantity"));
 		Assert.True(PlayerPrefsX.GetBool("isCornBought"));
-		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "GameNewDATA.txt")));
 		Assert.Equal("mode1_new", Application.loadedLevelName);
+		Host.Run(1.1f);
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "GameNewDATA.txt")));
 	}
 
 	[Fact]

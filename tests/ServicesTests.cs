@@ -74,12 +74,15 @@ public class ServicesTests : GameTest
 		Host.Press(prompts, "buy_cupcake");
 		Assert.Equal(50, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.Equal("mode1_new", Application.loadedLevelName);
-		string local = File.ReadAllText(Path.Combine(Application.persistentDataPath, "GameNewDATA.txt"));
+		string file = Path.Combine(Application.persistentDataPath, "GameNewDATA.txt");
+		Assert.False(File.Exists(file));
+		Host.Run(1.1f);
+		string local = File.ReadAllText(file);
 		string[] lines = local.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
 		Assert.Equal(new[] { "#LevelStatus#", "#LevelStarStatus#", "#AllPrefabsKey#", "#LevelCupcakeStatus#", "#LevelCupcakeStarStatus#",
 			"#AllPrefabsKeyCupcake#", "#LevelSaladStatus#", "#LevelSaladStarStatus#", "#AllPrefabsKeySaladBar#" }, lines.Where((l, i) => i % 3 == 0 && l != "").ToArray());
-		Assert.StartsWith("300,", lines[7]);
-		Host.Run(1.1f);
+		string[] prefs = lines[7].Split(',');
+		Assert.Equal(new[] { "50", "9", "True" }, new[] { prefs[0], prefs[23], prefs[31] });
 		Assert.Equal(local, Cloud("cookingstoryNew"));
 		Host.Run(1.2f);
 		Assert.Equal("1", PlayerPrefs.GetString("CheckFileUpdateRequest"));
