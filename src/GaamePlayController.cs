@@ -246,7 +246,10 @@ public class GaamePlayController : MonoBehaviour
 			ItemGenerate_new (0, 0, 0, 0, 1 ,index_1);
 			orderCount --;
 			break;
-
+		default:
+			// An empty queue or an unknown code adds no item but still counts, so the order ends.
+			orderCount --;
+			break;
 		}
 
 

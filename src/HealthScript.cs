@@ -17,8 +17,10 @@ public class HealthScript : MonoBehaviour {
 	void Update () {
 
 		if (health > 0) {
-			// When health is 0 or less, the bar keeps its last scale. At 50/100 it scales to 0.5.
+			// At 50/100 it scales to 0.5; at 0 or less the bar is empty.
 			redx = health / maxHealth;
+		} else {
+			redx = 0;
 		}
 		GetComponentInChildren<Transform> ().GetChild (0).localScale = new Vector3 (1, redx, 1);
 	}

@@ -57,12 +57,12 @@ public class InGamePudding_forth : MonoBehaviour
     }
 
     /// <summary>
-    /// This uses a scaled-time wait, but the prompt sets timeScale to 0, so while it is open the
-    /// "no coins" animation stays on.
+    /// The prompt sets timeScale to 0, so the wait is in real time and the "no coins" animation
+    /// goes off while it is open.
     /// </summary>
     IEnumerator false_coinlblAnim()
     {
-        yield return new WaitForSeconds(.4f);
+        yield return new WaitForSecondsRealtime(.4f);
         PuddingBuy_inGame.transform.FindChild("prompt2/Page_2/buy candy1/No_coinAnim").gameObject.SetActive(false);
         PuddingBuy_inGame.transform.FindChild("prompt2/Page_2/buy candy2/No_coinAnim").gameObject.SetActive(false);
 
@@ -73,9 +73,8 @@ public class InGamePudding_forth : MonoBehaviour
     void buyCandy1()
     {
 
-        // The check is strictly greater than, so a balance of exactly 250 is refused; e.g. 251
-        // buys and leaves 1.
-        if (PlayerPrefs.GetInt("Total_Cash") > 250)
+        // A balance of exactly 250 buys and leaves 0.
+        if (PlayerPrefs.GetInt("Total_Cash") >= 250)
         {
 
             NewSoundController.Static.Play_itemBuy();
@@ -98,7 +97,7 @@ public class InGamePudding_forth : MonoBehaviour
     void buyCandy2()
     {
 
-        if (PlayerPrefs.GetInt("Total_Cash") > 250)
+        if (PlayerPrefs.GetInt("Total_Cash") >= 250)
         {
 
             NewSoundController.Static.Play_itemBuy();

@@ -363,11 +363,11 @@ public class LeaderboardScript_New: MonoBehaviour
     /// </summary>
     public void ReadGameDataLocally_afterLoading()
     {
-        StreamReader sr = new StreamReader(filePath + fileNameLocal + fileExt);
+        using StreamReader sr = new StreamReader(filePath + fileNameLocal + fileExt);
         string line = string.Empty;
-        // Skips ahead to the story level section. If the marker is missing, ReadLine returns null
-        // at end of file and the loop never ends.
-        while (line != "#LevelStatus#")
+        // Skips ahead to the story level section. If a marker is missing, its search stops at the
+        // end of the file and reading the section then throws, so the merge stops there.
+        while (line != null && line != "#LevelStatus#")
         {
             line = sr.ReadLine();
         }
@@ -406,7 +406,7 @@ public class LeaderboardScript_New: MonoBehaviour
             }
             // The star section is only read inside this branch. When the branch is skipped, the
             // next marker search below reads past the star section.
-            while (line != "#LevelStarStatus#")
+            while (line != null && line != "#LevelStarStatus#")
             {
                 line = sr.ReadLine();
             }
@@ -425,7 +425,7 @@ public class LeaderboardScript_New: MonoBehaviour
         // PlayerPrefs key, so adding or moving a field means changing the writer and every index
         // below.
         string[] all_keys = null;
-        while (line != "#AllPrefabsKey#")
+        while (line != null && line != "#AllPrefabsKey#")
         {
             line = sr.ReadLine();
         }
@@ -570,7 +570,7 @@ public class LeaderboardScript_New: MonoBehaviour
         // unchanged.
         if (loadedstring.Contains("#LevelCupcakeStatus#"))
         {
-            while (line != "#LevelCupcakeStatus#")
+            while (line != null && line != "#LevelCupcakeStatus#")
             {
                 line = sr.ReadLine();
             }
@@ -600,7 +600,7 @@ public class LeaderboardScript_New: MonoBehaviour
                     Level_no_arrayTemp_cupcake[i] = Convert.ToInt32(ary[i]);
                     PlayerPrefsX.SetIntArray("Level_no_arrayCupcake", Level_no_arrayTemp_cupcake);
                 }
-                while (line != "#LevelCupcakeStarStatus#")
+                while (line != null && line != "#LevelCupcakeStarStatus#")
                 {
                     line = sr.ReadLine();
                 }
@@ -616,7 +616,7 @@ public class LeaderboardScript_New: MonoBehaviour
             }
             // The cupcake key line reuses all_keys, so its indexes start again at 0 with its own
             // field order.
-            while (line != "#AllPrefabsKeyCupcake#")
+            while (line != null && line != "#AllPrefabsKeyCupcake#")
             {
                 line = sr.ReadLine();
             }
@@ -687,7 +687,7 @@ public class LeaderboardScript_New: MonoBehaviour
         // salad bar
         if (loadedstring.Contains("#LevelSaladStatus#"))
         {
-            while (line != "#LevelSaladStatus#")
+            while (line != null && line != "#LevelSaladStatus#")
             {
                 line = sr.ReadLine();
             }
@@ -716,7 +716,7 @@ public class LeaderboardScript_New: MonoBehaviour
                     Level_no_arrayTemp_saladBar[i] = Convert.ToInt32(ary[i]);
                     PlayerPrefsX.SetIntArray("Level_no_arraySaladBar", Level_no_arrayTemp_saladBar);
                 }
-                while (line != "#LevelSaladStarStatus#")
+                while (line != null && line != "#LevelSaladStarStatus#")
                 {
                     line = sr.ReadLine();
                 }
@@ -730,7 +730,7 @@ public class LeaderboardScript_New: MonoBehaviour
                     PlayerPrefsX.SetIntArray("Level_star_arraySaladBar", Level_star_arrayTemp_saladBar);
                 }
             }
-            while (line != "#AllPrefabsKeySaladBar#")
+            while (line != null && line != "#AllPrefabsKeySaladBar#")
             {
                 line = sr.ReadLine();
             }

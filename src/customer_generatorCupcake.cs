@@ -612,7 +612,7 @@ public class customer_generatorCupcake : MonoBehaviour
 
                 customer4.tag = "filled";
 
-                customer4 = Instantiate(custPrefabs[characterImgNo - 1]) as GameObject;
+                customer_4 = Instantiate(custPrefabs[characterImgNo - 1]) as GameObject;
                 customer_4.transform.name = "customer_4";
                 characterImgNo++;
 

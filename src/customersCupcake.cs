@@ -69,14 +69,14 @@ public class customersCupcake : MonoBehaviour {
 	}
 
 	void Update () {
-		// Only a customer still waiting (currentTym above 0) when the level times out is closed
-		// here; oneTym4 keeps it from running more than once.
-		if (manager.isTimeOut && oneTym4 == 0 && currentTym > 0) {
+		// Only a customer still waiting (currentTym above 0, not yet fully served) when the level
+		// times out is closed here; oneTym4 keeps it from running more than once.
+		if (manager.isTimeOut && oneTym4 == 0 && currentTym > 0 && oneTym2 == 1) {
 			oneTym4 = 1;
 			dataEntry_cupcake.customersGenerated++;
 			if (dataEntry_cupcake.targetType == 2 || dataEntry_cupcake.targetType == 3 || dataEntry_cupcake.targetType == 4) {
 				if (manager.totalCustomers <= dataEntry_cupcake.customersGenerated) {
-					LLC.levelCompleteConditons ();
+					StartCoroutine ("callLevelComplete");
 				}
 			}
 			
@@ -333,7 +333,6 @@ public class customersCupcake : MonoBehaviour {
 	/// </summary>
 	void chkAmount(){
 		int setTip = 0;
-		// setTip is worked out here but never copied into tipAmount, so the tip shown stays at 0.
 		if(currentTym>=80){
 			setTip = 0;
 		}else if(currentTym<80 && currentTym>=50){
@@ -341,6 +340,7 @@ public class customersCupcake : MonoBehaviour {
 		}else if (currentTym<50){
 			setTip = 2;
 		}
+		tipAmount = setTip;
 
 		foreach (Transform child in gameObject.transform.FindChild("order").gameObject.transform){
 			if(child.transform.tag == "ordered"){

@@ -53,6 +53,7 @@ public class dataEntry_cupcake : MonoBehaviour {
 	/// customer in manager.totalCustomers.
 	/// </summary>
 	void arrangeCustomerOrderNo(){
+		custOrderNO.Clear ();
 		for (int i=0; i<customerWithOrder1; i++) {
 			custOrderNO.Add (1);
 		}
@@ -82,6 +83,7 @@ public class dataEntry_cupcake : MonoBehaviour {
 	/// pudding1, which is 15. Reordering these loops changes which kind each code means.
 	/// </summary>
 	void arrangeCustomerItemNo(){
+		custItemNO.Clear ();
 		for (int i=0; i<bf_count; i++) {
 			custItemNO.Add (1);
 		}
@@ -689,7 +691,7 @@ public class dataEntry_cupcake : MonoBehaviour {
 			bf_count=0;bf_creamCount=0; bf_creamTopCount=1;
 			bf_creamFruitCount=2; bf_creamTopFruitCount=2; bf_icingCount=5; bf_icingTopCount=3;
 			bf_icingFruitCount=4; bf_icingTopFruitCount=5;bf_creamIcingCount=5; bf_creamIcingFruitCount=5;
-			bf_creamIcingTopCount=5; bf_creamIcingTopFruitCount =3; bf_fruitCount =3; pudding1 =15;
+			bf_creamIcingTopCount=5; bf_creamIcingTopFruitCount =3; bf_fruitCount =3; pudding1 =14;
 			
 			break;
 			
@@ -702,7 +704,7 @@ public class dataEntry_cupcake : MonoBehaviour {
 			bf_count=3;bf_creamCount=3; bf_creamTopCount=3;
 			bf_creamFruitCount=4; bf_creamTopFruitCount=4; bf_icingCount=3; bf_icingTopCount=4;
 			bf_icingFruitCount=3; bf_icingTopFruitCount=3;bf_creamIcingCount=4; bf_creamIcingFruitCount=3;
-			bf_creamIcingTopCount=5; bf_creamIcingTopFruitCount =4; bf_fruitCount =6; pudding1 =15;
+			bf_creamIcingTopCount=5; bf_creamIcingTopFruitCount =4; bf_fruitCount =6; pudding1 =5;
 			
 			break;
 			
@@ -807,7 +809,7 @@ public class dataEntry_cupcake : MonoBehaviour {
 			bf_count=2;bf_creamCount=1; bf_creamTopCount=2;
 			bf_creamFruitCount=3; bf_creamTopFruitCount=4; bf_icingCount=3; bf_icingTopCount=5;
 			bf_icingFruitCount=4; bf_icingTopFruitCount=4;bf_creamIcingCount=3; bf_creamIcingFruitCount=4;
-			bf_creamIcingTopCount=4; bf_creamIcingTopFruitCount =9; bf_fruitCount =6; pudding1 =21;
+			bf_creamIcingTopCount=4; bf_creamIcingTopFruitCount =9; bf_fruitCount =6; pudding1 =22;
 			
 			break;
 			

@@ -30,13 +30,14 @@ public class frenchFries_generator_saladBar : MonoBehaviour
 		}
 
 		/// <summary>
-		/// A click serves fries when cooking has finished, otherwise it tries to start a new batch.
+		/// A click serves fries when cooking has finished, otherwise it tries to start a new batch
+		/// unless one is already cooking (its animation on).
 		/// </summary>
 		void OnMouseDown ()
 		{
 				if (isReady) {
 						generateFries ();
-				} else {
+				} else if (!transform.FindChild ("fryanim").gameObject.activeSelf) {
 						chkEmptyPlaces ();
 				}
 		}

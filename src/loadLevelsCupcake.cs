@@ -1038,9 +1038,9 @@ public class loadLevelsCupcake : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1f);
 
-		if (tym_sec > 0) {
-            // The hold only skips the decrement while seconds are above zero. The zero branch
-            // below still rolls the minute over.
+		if (tym_sec > 0 || isStoreOpenInGamePlay) {
+            // While the hold is on, the clock only ticks on, so at zero seconds the minute is not
+            // rolled over behind the overlay either.
             if (!isStoreOpenInGamePlay)
             { tym_sec -= 1; }
 			
@@ -1199,8 +1199,8 @@ public class loadLevelsCupcake : MonoBehaviour {
 			}
 			break;
 			
-		// Type 5 fails when losses reach the allowance. At time out it wins only with zero losses
-		// and enough cash.
+		// Type 5 fails when losses reach the allowance. At time out it wins with losses within the
+		// allowance and enough cash.
 		case 5:
 			//target time & cash, losing customer upto mentioned
 
@@ -1212,7 +1212,7 @@ public class loadLevelsCupcake : MonoBehaviour {
             {
 
                 
-                    if (customersCupcake.customerLost == 0 && onCashClickCupcake.currentCashAmount >= manager.levelTarget)
+                    if (customersCupcake.customerLost <= dataEntry_cupcake.custtomerCanLost && onCashClickCupcake.currentCashAmount >= manager.levelTarget)
                     {
                         call_levelComplete();
                     }
@@ -1372,6 +1372,7 @@ public class loadLevelsCupcake : MonoBehaviour {
         blk_bg.SetActive(false);
         panel_tut.transform.FindChild("tut_welcome").gameObject.SetActive(false);
         isStoreOpenInGamePlay = false;
+        pauseBtn.SetActive(true);
         GameObject.Find("0/baseGreen").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("1/baseFillGreen").GetComponent<BoxCollider>().enabled = false;
     }

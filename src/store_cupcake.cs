@@ -153,9 +153,9 @@ public class store_cupcake : MonoBehaviour {
 		packs[3].transform.FindChild("Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[3];
 
 		comboPack_prompts.transform.FindChild("combo1/prompt/buyBtn/Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[0];
-		comboPack_prompts.transform.FindChild("combo2/prompt/buyBtn/Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[0];
-		comboPack_prompts.transform.FindChild("combo3/prompt/buyBtn/Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[0];
-		comboPack_prompts.transform.FindChild("combo4/prompt/buyBtn/Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[0];
+		comboPack_prompts.transform.FindChild("combo2/prompt/buyBtn/Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[1];
+		comboPack_prompts.transform.FindChild("combo3/prompt/buyBtn/Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[2];
+		comboPack_prompts.transform.FindChild("combo4/prompt/buyBtn/Label").GetComponent<UILabel>().text = StoreManagerScript.GooglePrice[3];
 		
     }
 	
@@ -533,11 +533,14 @@ public class store_cupcake : MonoBehaviour {
 	
 	/// <summary>
 	/// The counter under prefabKey records how many tiers of that ingredient are owned, not which
-	/// ones. initial_item marks tiers 1 through the count as bought when the screen is rebuilt. If
-	/// the player lacks the coins, nothing is deducted and the sorry panel opens.
+	/// ones. initial_item marks tiers 1 through the count as bought when the screen is rebuilt, so
+	/// only the next tier (the digit ending the row's name) can be bought. If the player lacks the
+	/// coins, nothing is deducted and the sorry panel opens.
 	/// </summary>
 	void food_buy_method(GameObject selectedPanel, int amount, string prefabKey )
 	{
+		if(selectedPanel.name[selectedPanel.name.Length-1] - '0' != PlayerPrefs.GetInt(prefabKey)+1)
+			return;
 		
 		if(PlayerPrefs.GetInt("Total_Cash")>=amount)
 		{

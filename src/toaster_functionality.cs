@@ -372,6 +372,7 @@ public class toaster_functionality : MonoBehaviour {
 				// is moving to the plate.
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				// Each wait matches the length of its fly animation. The plate sprite and the
 				// toaster's "empty" tag change only when the toast arrives.
 				yield return new WaitForSeconds (0.27f);
@@ -388,6 +389,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate2.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.31f);
 				generate_breadPlates.omlatePlate2.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -404,6 +406,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate3.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.33f);
 				generate_breadPlates.omlatePlate3.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -422,6 +425,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate4.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.33f);
 					generate_breadPlates.omlatePlate4.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";
@@ -442,6 +446,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate5.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.33f);
 					generate_breadPlates.omlatePlate5.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";
@@ -462,6 +467,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate6.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.33f);
 					generate_breadPlates.omlatePlate6.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";
@@ -481,6 +487,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate1.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.32f);
 				generate_breadPlates.omlatePlate1.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -495,6 +502,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate2.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.36f);
 				generate_breadPlates.omlatePlate2.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -511,6 +519,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate3.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.30f);
 				generate_breadPlates.omlatePlate3.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -529,6 +538,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate4.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.30f);
 					generate_breadPlates.omlatePlate4.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";
@@ -549,6 +559,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate5.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.30f);
 					generate_breadPlates.omlatePlate5.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";
@@ -569,6 +580,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate6.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.30f);
 					generate_breadPlates.omlatePlate6.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";
@@ -589,6 +601,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate1.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.32f);
 				generate_breadPlates.omlatePlate1.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -603,6 +616,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate2.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.35f);
 				generate_breadPlates.omlatePlate2.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -619,6 +633,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate3.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.29f);
 				generate_breadPlates.omlatePlate3.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -636,6 +651,7 @@ public class toaster_functionality : MonoBehaviour {
 				generate_breadPlates.omlatePlate4.tag = "order+toast";
 				StopCoroutine ("burnBread_routine");
 				isBreadBurn = false;
+				isBreadReady = false;
 				yield return new WaitForSeconds (0.30f);
 				generate_breadPlates.omlatePlate4.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 				transform.tag = "empty";
@@ -655,6 +671,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate5.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.30f);
 					generate_breadPlates.omlatePlate5.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";
@@ -675,6 +692,7 @@ public class toaster_functionality : MonoBehaviour {
 					generate_breadPlates.omlatePlate6.tag = "order+toast";
 					StopCoroutine ("burnBread_routine");
 					isBreadBurn = false;
+					isBreadReady = false;
 					yield return new WaitForSeconds (0.30f);
 					generate_breadPlates.omlatePlate6.GetComponent<SpriteRenderer> ().sprite = plate_toast;
 					transform.tag = "empty";

@@ -14,6 +14,12 @@ public class CupcakeLevelTests : CupcakeTest
 		Assert.Equal(Enumerable.Repeat(1, 6), data.custOrderNO);
 		Assert.Equal(Enumerable.Repeat(1, 6), data.custItemNO);
 		Assert.Equal(4, dataEntry_cupcake.custtomerCanLost);
+		for (level_cupcake.selected_level = 1; level_cupcake.selected_level <= 60; level_cupcake.selected_level++)
+		{
+			data.levelDetails_mode1();
+			Assert.Equal(manager.totalCustomers, data.custOrderNO.Count);
+			Assert.Equal(data.custOrderNO.Sum(), data.custItemNO.Count);
+		}
 	}
 
 	[Theory]
@@ -37,8 +43,6 @@ public class CupcakeLevelTests : CupcakeTest
 		level_cupcake.selected_level = 2;
 		var data = Obj("Main Camera").AddComponent<dataEntry_cupcake>();
 		Host.Frame();
-		data.custOrderNO.Clear();
-		data.custItemNO.Clear();
 		customer_generatorCupcake.regenerateCustomers = true;
 		Host.Run(0.1f);
 		Assert.False(customer_generatorCupcake.regenerateCustomers);
@@ -101,6 +105,8 @@ public class CupcakeLevelTests : CupcakeTest
 		BuildLevel(1);
 		Host.Run(2.5f);
 		CloseGoalBoard();
+		Assert.Equal(new[] { "1", "00" }, new[] { Label(Panel, "time_img/mint"), Label(Panel, "time_img/sec") });
+		Host.Run(1f);
 		Assert.Equal(new[] { "00", "59" }, new[] { Label(Panel, "time_img/mint"), Label(Panel, "time_img/sec") });
 		Host.Run(60f);
 		Assert.Equal(new[] { "00", "00" }, new[] { Label(Panel, "time_img/mint"), Label(Panel, "time_img/sec") });
@@ -203,7 +209,7 @@ public class CupcakeLevelTests : CupcakeTest
 		Judge(32, 99999, 99, 0, false);
 		Assert.True(completed.activeSelf);
 		Judge(31, 99999, 5, 1, true);
-		Assert.True(failed.activeSelf);
+		Assert.True(completed.activeSelf);
 		Judge(6, 0, 3, 0, false);
 		Assert.True(failed.activeSelf);
 		Judge(6, 0, 3, 0, true);
@@ -341,9 +347,9 @@ public class CupcakeLevelTests : CupcakeTest
 		Host.Press(candyShop.gameObject, "buyCandy1");
 		Assert.Equal(1, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.Equal(13, PlayerPrefs.GetInt("isCandy1_count_forth"));
-		PlayerPrefs.SetInt("Total_Cash", 250);
+		PlayerPrefs.SetInt("Total_Cash", 249);
 		Host.Press(candyShop.gameObject, "buyCandy1");
-		Assert.Equal(250, PlayerPrefs.GetInt("Total_Cash"));
+		Assert.Equal(249, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.True(Active(shop, "prompt2/Page_2/buy candy1/No_coinAnim"));
 		Host.Run(0.45f);
 		Assert.False(Active(shop, "prompt2/Page_2/buy candy1/No_coinAnim"));

@@ -81,6 +81,12 @@ public class CupcakeStoreTests : GameTest
 		Assert.True(Active(itemBuy, "Itemc1/bought"));
 		Assert.False(Active(itemBuy, "Itemc1/buy_btn"));
 		Assert.Equal("100", Label(store.total_coins, ""));
+		PlayerPrefs.SetInt("Total_Cash", 10000);
+		Press("buy_c3");
+		Assert.Equal(1, PlayerPrefs.GetInt("creamBuyCount"));
+		Assert.Equal(10000, PlayerPrefs.GetInt("Total_Cash"));
+		Press("buy_c2");
+		Assert.Equal(2, PlayerPrefs.GetInt("creamBuyCount"));
 	}
 
 	[Fact]

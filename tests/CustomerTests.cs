@@ -145,6 +145,12 @@ public class CustomerTests : CupcakeTest
 		var gpc = camera.GetComponent<GaamePlayController>();
 		gpc.GenerateCus1_new(2, gpc.OrderIndex1, customer);
 		Assert.All(new[] { 1, 2 }, n => Assert.Contains(Board(customer, n).transform.Cast<Transform>(), p => p.GetComponent<SpriteRenderer>().enabled));
+
+		customer = FreshCustomer();
+		Data.custItemNO.Clear();
+		Data.custOrderNO.Insert(0, 2);
+		camera.GetComponent<GaamePlayController>().findOrderItemsNo(customer);
+		Assert.Empty(customer.GetComponent<CustomerScript>().Order1);
 	}
 
 	[Fact]
@@ -160,6 +166,10 @@ public class CustomerTests : CupcakeTest
 		var payment = Payment("1");
 		Assert.Equal("19", payment.GetComponent<GUIText>().text);
 		Assert.False(customer.transform.Find("order").gameObject.activeSelf);
+		manager.isTimeOut = true;
+		Host.Frame();
+		Assert.Equal(1, customersCupcake.customerServed);
+		Assert.Equal(1, dataEntry_cupcake.customersGenerated);
 	}
 
 	[Fact]
@@ -240,6 +250,19 @@ public class CustomerTests : CupcakeTest
 		manager.isTimeOut = true;
 		Host.Frame();
 		Assert.Equal("15", Payment("1").GetComponent<GUIText>().text);
+
+		Start(4);
+		manager.totalCustomers = 1;
+		manager.levelTarget = 15;
+		Data.custOrderNO.Insert(0, 2);
+		Data.custItemNO.InsertRange(0, new[] { 1, 1 });
+		Host.Run(3f);
+		Board(GameObject.Find("customer_1"), 1).tag = "ordered";
+		Host.Frame();
+		manager.isTimeOut = true;
+		Host.Run(1.5f);
+		Assert.Equal(15, onCashClickCupcake.currentCashAmount);
+		Assert.True(completed.activeSelf);
 	}
 
 	[Fact]

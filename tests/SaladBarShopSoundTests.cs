@@ -43,7 +43,10 @@ public class SaladBarShopSoundTests : CupcakeTest
 		Assert.False(Active(fryer, "redLight"));
 		Host.Run(0.2f);
 		Assert.True(Active(fryer, "redLight"));
-		Host.Run(3.6f);
+		Host.Click(fryer);
+		Host.Run(3f);
+		Assert.False(fryer.GetComponent<frenchFries_generator_saladBar>().isReady);
+		Host.Run(0.6f);
 		Assert.Equal("readyFry", fryer.transform.Find("frySausages").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.True(Active(fryer, "greenLight"));
 		Assert.False(Active(fryer, "redLight"));
@@ -227,6 +230,6 @@ public class SaladBarShopSoundTests : CupcakeTest
 		Assert.Equal(new Vector3(1, 0.5f, 1), fill.transform.localScale);
 		health.health = 0;
 		Host.Frame();
-		Assert.Equal(new Vector3(1, 0.5f, 1), fill.transform.localScale);
+		Assert.Equal(new Vector3(1, 0, 1), fill.transform.localScale);
 	}
 }

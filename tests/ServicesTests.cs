@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using com.games.apps.main;
 using UnityEngine;
 using Xunit;
@@ -160,6 +161,11 @@ public class ServicesTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("creamBuyCount"));
 		Assert.True(PlayerPrefsX.GetBool("removeAdd"));
 		Assert.True(PlayerPrefsX.GetBool("isCornBought"));
+
+		File.WriteAllText(Path.Combine(Application.persistentDataPath, "GameNewDATA.txt"), "#LevelStatus#\n" + string.Join(",", Enumerable.Repeat(1, 50)) + "\n#end#\n");
+		var merge = Task.Run(() => Record.Exception(() => lsn.ReadGameDataLocally_afterLoading()));
+		Assert.True(merge.Wait(5000));
+		Assert.NotNull(merge.Result);
 	}
 
 	GameObject DebugPanel()

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double now;
+		internal static double now, realNow;
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; internal set; }

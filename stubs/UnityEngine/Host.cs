@@ -44,7 +44,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in all) go.destroyed = true;
 			all.Clear(); routines.Clear(); destroys.Clear(); inputs.Clear(); Log.Clear();
-			Time.now = 0; Time.deltaTime = 0; Time.frameCount = 0; Time.timeScale = 1f;
+			Time.now = Time.realNow = 0; Time.deltaTime = 0; Time.frameCount = 0; Time.timeScale = 1f;
 			AudioListener.volume = 1f; Screen.sleepTimeout = -2; Input.keyDown = KeyCode.None;
 			pendingLevel = guiClick = null; quit = false; OnLoadLevel = null;
 			Random.rng = new System.Random(1);
@@ -62,6 +62,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.now += (double)dt * Time.timeScale;
+			Time.realNow += dt;
 			foreach (MonoBehaviour b in Behaviours(false)) Wake(b);
 			foreach (MonoBehaviour b in Behaviours(true).Where(b => !b.started))
 				if (Alive(b)) { b.started = true; Call(b, "Start", null); }
@@ -247,6 +248,7 @@ namespace UnityEngine
 				co.yieldFrame = Time.frameCount;
 				co.waitFor = y as Coroutine;
 				co.resumeAt = Time.now + (y is WaitForSeconds ? ((WaitForSeconds)y).seconds : 0f);
+				co.resumeAtReal = Time.realNow + (y is WaitForSecondsRealtime ? ((WaitForSecondsRealtime)y).seconds : 0f);
 				return;
 			}
 			co.done = true;
@@ -258,7 +260,7 @@ namespace UnityEngine
 			{
 				if (co.done) continue;
 				if (co.stopped || co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
-				if (co.yieldFrame >= Time.frameCount || (co.waitFor != null && !co.waitFor.done) || Time.now + 1e-6 < co.resumeAt) continue;
+				if (co.yieldFrame >= Time.frameCount || (co.waitFor != null && !co.waitFor.done) || Time.now + 1e-6 < co.resumeAt || Time.realNow + 1e-6 < co.resumeAtReal) continue;
 				Resume(co);
 			}
 			routines.RemoveAll(co => co.done);

@@ -200,7 +200,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal string methodName;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal double resumeAt;
+		internal double resumeAt, resumeAtReal;
 		internal int yieldFrame;
 		internal Coroutine waitFor;
 		internal bool stopped, done;
@@ -212,6 +212,13 @@ namespace UnityEngine
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	/// <summary>Counts unscaled time, so it ends while timeScale is 0.</summary>
+	public sealed class WaitForSecondsRealtime : YieldInstruction
+	{
+		internal readonly float seconds;
+		public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
 	}
 
 	public class Transform : Component, IEnumerable
