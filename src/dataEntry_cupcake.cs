@@ -47,13 +47,13 @@ public class dataEntry_cupcake : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Builds the queue of order sizes, one entry per customer: a 1 for each customerWithOrder1 and
-	/// a 2 for each customerWithOrder2, then shuffles it so one- and two-item customers arrive in
-	/// random order. Level 2, for example, gives four 1s and three 2s, so seven entries, one per
-	/// customer in manager.totalCustomers.
+	/// Adds one wave to the queue of order sizes, one entry per customer: a 1 for each
+	/// customerWithOrder1 and a 2 for each customerWithOrder2, then shuffles it so one- and two-item
+	/// customers arrive in random order. Level 2, for example, adds four 1s and three 2s, so seven
+	/// entries, one per customer in manager.totalCustomers. Entries a wave left undrawn stay, as a
+	/// regenerate is raised while that wave's last customers are still walking in.
 	/// </summary>
 	void arrangeCustomerOrderNo(){
-		custOrderNO.Clear ();
 		for (int i=0; i<customerWithOrder1; i++) {
 			custOrderNO.Add (1);
 		}
@@ -78,12 +78,11 @@ public class dataEntry_cupcake : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Builds the queue of cupcake kinds to be ordered, one entry per item. The codes 1 to 15
+	/// Adds one wave to the queue of cupcake kinds to be ordered, one entry per item. The codes 1 to 15
 	/// follow the order of the loops: bf_count is 1, bf_creamCount is 2, and so on down to
 	/// pudding1, which is 15. Reordering these loops changes which kind each code means.
 	/// </summary>
 	void arrangeCustomerItemNo(){
-		custItemNO.Clear ();
 		for (int i=0; i<bf_count; i++) {
 			custItemNO.Add (1);
 		}

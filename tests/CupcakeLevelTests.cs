@@ -16,6 +16,8 @@ public class CupcakeLevelTests : CupcakeTest
 		Assert.Equal(4, dataEntry_cupcake.custtomerCanLost);
 		for (level_cupcake.selected_level = 1; level_cupcake.selected_level <= 60; level_cupcake.selected_level++)
 		{
+			data.custOrderNO.Clear();
+			data.custItemNO.Clear();
 			data.levelDetails_mode1();
 			Assert.Equal(manager.totalCustomers, data.custOrderNO.Count);
 			Assert.Equal(data.custOrderNO.Sum(), data.custItemNO.Count);
@@ -46,8 +48,8 @@ public class CupcakeLevelTests : CupcakeTest
 		customer_generatorCupcake.regenerateCustomers = true;
 		Host.Run(0.1f);
 		Assert.False(customer_generatorCupcake.regenerateCustomers);
-		Assert.Equal(7, data.custOrderNO.Count);
-		Assert.Equal(10, data.custItemNO.Count);
+		Assert.Equal(14, data.custOrderNO.Count);
+		Assert.Equal(20, data.custItemNO.Count);
 	}
 
 	[Fact]
