@@ -33,30 +33,30 @@ public class adtest : MonoBehaviour
 
         // Each native call looks up the activity's static "ctx" object again and disposes both
         // Java handles afterwards.
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
                 // color_code and gp_text are field initializers, so they are already set when
                 // Start runs even though they are declared further down.
-                UAndroidJavaObjectctx.Call("intailizeGPlusText", color_code, gp_text, 9);
+                activity.Call("intailizeGPlusText", color_code, gp_text, 9);
             }
         }
 
 
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
-                UAndroidJavaObjectctx.Call("intailizeGPlusButton", 0, 10, 0);
+                activity.Call("intailizeGPlusButton", 0, 10, 0);
             }
         }
 
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
-                UAndroidJavaObjectctx.Call("hideplusOneButton", false);
+                activity.Call("hideplusOneButton", false);
             }
         }
 
@@ -115,32 +115,32 @@ public class adtest : MonoBehaviour
     void score_btn()
     {
 
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
-                is_login = UAndroidJavaObjectctx.Call<bool>("isLogin");
+                is_login = activity.Call<bool>("isLogin");
             }
         }
         if (is_login == false)
         {
 
-            using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+            using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
             {
-                using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+                using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
                 {
-                    UAndroidJavaObjectctx.Call("onSignInButtonClicked");
+                    activity.Call("onSignInButtonClicked");
                 }
             }
         }
         else
         {
 
-            using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+            using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
             {
-                using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+                using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
                 {
-                    UAndroidJavaObjectctx.Call("onShowLeaderboardsRequested");
+                    activity.Call("onShowLeaderboardsRequested");
                 }
             }
         }
@@ -148,32 +148,32 @@ public class adtest : MonoBehaviour
 
     void achievement_ShowOnGP()
     {
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
-                is_login = UAndroidJavaObjectctx.Call<bool>("isLogin");
+                is_login = activity.Call<bool>("isLogin");
             }
         }
         if (is_login == false)
         {
 
-            using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+            using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
             {
-                using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+                using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
                 {
-                    UAndroidJavaObjectctx.Call("onSignInButtonClicked");
+                    activity.Call("onSignInButtonClicked");
                 }
             }
         }
         else
         {
 
-            using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+            using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
             {
-                using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+                using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
                 {
-                    UAndroidJavaObjectctx.Call("onShowAchievementsRequested");
+                    activity.Call("onShowAchievementsRequested");
                 }
             }
         }
@@ -193,11 +193,11 @@ public class adtest : MonoBehaviour
         if (GUI.Button(new Rect(100f, 100f, 200f, 100f), "Connect"))
         {
 
-            using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+            using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
             {
-                using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+                using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
                 {
-                    is_login = UAndroidJavaObjectctx.Call<bool>("isLogin");
+                    is_login = activity.Call<bool>("isLogin");
                 }
             }
             // The Connect button only starts sign-in and does nothing when the player is already
@@ -205,11 +205,11 @@ public class adtest : MonoBehaviour
             if (is_login == false)
             {
 
-                using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+                using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
                 {
-                    using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+                    using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
                     {
-                        UAndroidJavaObjectctx.Call("onSignInButtonClicked");
+                        activity.Call("onSignInButtonClicked");
                     }
                 }
             }
@@ -273,11 +273,11 @@ public class adtest : MonoBehaviour
     /// </summary>
     void submit_score()
     {
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
-                is_login = UAndroidJavaObjectctx.Call<bool>("isLogin");
+                is_login = activity.Call<bool>("isLogin");
             }
         }
 
@@ -291,11 +291,11 @@ public class adtest : MonoBehaviour
 
             Debug.Log("Score:" + finalscore);
 
-            using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+            using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
             {
-                using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+                using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
                 {
-                    UAndroidJavaObjectctx.Call("submitScoreOnGBoard", finalscore, leaderboardname);
+                    activity.Call("submitScoreOnGBoard", finalscore, leaderboardname);
                 }
             }
 
@@ -305,25 +305,25 @@ public class adtest : MonoBehaviour
 
     void unlock_achiv_non()
     {
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
 
-                UAndroidJavaObjectctx.Call("CallUnlockAchievements", "achievement_perfect_santorini_island");
+                activity.Call("CallUnlockAchievements", "achievement_perfect_santorini_island");
             }
         }
     }
 
     void unlock_achiv_inc()
     {
-        using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+        using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
         {
-            using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+            using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
             {
 
                 // Sends a step count of 3 toward the incremental achievement, not a total.
-                UAndroidJavaObjectctx.Call("CallUnlockIncrementalAchievements", "achievement_reach_level_50", 3);
+                activity.Call("CallUnlockIncrementalAchievements", "achievement_reach_level_50", 3);
             }
         }
     }

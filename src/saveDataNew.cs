@@ -103,12 +103,12 @@ public class saveDataNew : MonoBehaviour {
 
 		Debug.Log ("SAVEgAMESTAT.... after,,,,,"+fileBytes);
 
-		using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+		using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
 		{
-			using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+			using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
 			{
 				
-				UAndroidJavaObjectctx.Call("saveGameState", "BreakfastTest", fileBytes, null,"saveData");
+				activity.Call("saveGameState", "BreakfastTest", fileBytes, null,"saveData");
 
 			}
 		}
@@ -120,12 +120,12 @@ public class saveDataNew : MonoBehaviour {
 	public void OnLoad () {
 		Debug.Log ("in onload method");
 
-		using (AndroidJavaClass test = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+		using (AndroidJavaClass javaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
 		{
-			using (AndroidJavaObject UAndroidJavaObjectctx = test.GetStatic<AndroidJavaObject>("ctx"))
+			using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("ctx"))
 			{
 				
-				UAndroidJavaObjectctx.Call("loadGameState", "BreakfastTest");
+				activity.Call("loadGameState", "BreakfastTest");
 				
 			}
 		}
