@@ -15,13 +15,13 @@ public class GaamePlayController : MonoBehaviour
 	public List<string> MakingIndex1 = new List<string> ();
 	public List<string> MakingIndex2 = new List<string> ();
 	private int customerOrderItemCount ;
-	private dataEntry_cupcake lO_nI ;
+	private dataEntry_cupcake levelData ;
 
 	
 	void Awake ()
 	{
 		CCI = GameObject.Find ("cupCakeImages").gameObject.GetComponent<cupCakeImages> ();
-		lO_nI = GameObject.Find ("Main Camera").gameObject.GetComponent<dataEntry_cupcake> ();
+		levelData = GameObject.Find ("Main Camera").gameObject.GetComponent<dataEntry_cupcake> ();
 	}
 	
 	// Use this for initialization
@@ -160,10 +160,10 @@ public class GaamePlayController : MonoBehaviour
 	public void findOrderItemsNo(GameObject customer_)
 	{
 		// With the queue empty, the previous customer's count is reused.
-		if(lO_nI.custOrderNO.Count > 0)
+		if(levelData.custOrderNO.Count > 0)
 		{
-			customerOrderItemCount = lO_nI.custOrderNO[0];
-			lO_nI.custOrderNO.RemoveAt(0);
+			customerOrderItemCount = levelData.custOrderNO[0];
+			levelData.custOrderNO.RemoveAt(0);
 		}
 
 		generateOrder_mode1(customerOrderItemCount , OrderIndex1 , customer_);
@@ -178,10 +178,10 @@ public class GaamePlayController : MonoBehaviour
 	public void generateOrder_mode1(int orderCount , List<string> index_1 , GameObject customer_)
 	{
 		int itemGenType = 0 ;
-		if(lO_nI.custItemNO.Count > 0)
+		if(levelData.custItemNO.Count > 0)
 		{
-			itemGenType = lO_nI.custItemNO[0];
-			lO_nI.custItemNO.RemoveAt(0);
+			itemGenType = levelData.custItemNO[0];
+			levelData.custItemNO.RemoveAt(0);
 		}
 
 		switch(itemGenType)
@@ -309,9 +309,9 @@ public class GaamePlayController : MonoBehaviour
 					{
 						int chkFirst_ = 0 ;
 						int chkSec_ = 0 ;
-						int chkThirdd_ = 0 ;
-						chkForOrder3(out chkFirst_ ,out chkSec_ , out chkThirdd_);
-						ItemGenerate_new (chkFirst_, chkSec_, chkThirdd_, 0, 0 ,index_1);
+						int chkThird_ = 0 ;
+						chkForOrder3(out chkFirst_ ,out chkSec_ , out chkThird_);
+						ItemGenerate_new (chkFirst_, chkSec_, chkThird_, 0, 0 ,index_1);
 					}
 					else if(itemGenType == 4)
 					{
