@@ -14,7 +14,7 @@ public class frenchFries_generator_saladBar : MonoBehaviour
 		private GameObject place2;
 		private GameObject place3;
 		public GameObject frenchfry_P;
-		int var_;
+		int fryingSeconds;
 		public bool isReady;
 		public Sprite readyFry;
 		public Sprite makingFry;
@@ -22,7 +22,7 @@ public class frenchFries_generator_saladBar : MonoBehaviour
 		void Start ()
 		{
 				isReady = false;
-				var_ = 0;
+				fryingSeconds = 0;
 				place1 = GameObject.Find ("frenchFriesPlaces/place1");
 				place2 = GameObject.Find ("frenchFriesPlaces/place2");
 				place3 = GameObject.Find ("frenchFriesPlaces/place3");
@@ -107,17 +107,17 @@ public class frenchFries_generator_saladBar : MonoBehaviour
 		{
 				yield return new WaitForSeconds (1.0f);
 
-				if (var_ < PlayerPrefs.GetInt ("frenchFryTime_saladBar")) {
+				if (fryingSeconds < PlayerPrefs.GetInt ("frenchFryTime_saladBar")) {
 						// The timer is paused while the in-game store is open, but the coroutine
 						// keeps polling every second.
 						if (!loadLevels_saladBar.isStoreOpenInGamePlay)
-								var_++;
+								fryingSeconds++;
 						StartCoroutine ("startMakingFries");
 				} else {
 						transform.FindChild ("fryanim").gameObject.SetActive (false);
 						transform.FindChild ("frySausages").GetComponent<SpriteRenderer> ().sprite = readyFry;
 						// Reset so the next batch counts from zero again.
-						var_ = 0;
+						fryingSeconds = 0;
 						isReady = true;
 						StopCoroutine ("fryLights");
 						transform.FindChild ("redLight").gameObject.SetActive (false);
@@ -132,7 +132,7 @@ public class frenchFries_generator_saladBar : MonoBehaviour
 		/// </summary>
 		void generateFries ()
 		{
-				var_ = 0;
+				fryingSeconds = 0;
 				if (place1.tag != "empty" && fry1 == null) {
 						place1.tag = "empty";
 				}

@@ -27,7 +27,7 @@ public class toaster_functionality : MonoBehaviour {
 	/// <summary>
 	/// Seconds of toasting counted so far, compared against the "toaster_timer" preference.
 	/// </summary>
-	private int 	var_tym;
+	private int 	toastingSeconds;
 	/// <summary>
 	/// Seconds the ready toast has waited, compared against the "toaster_destroyTimer" preference.
 	/// </summary>
@@ -48,7 +48,7 @@ public class toaster_functionality : MonoBehaviour {
 		audio.Stop ();
 		transform.GetComponent<AudioSource> ().mute = false;
         once = 0;
-		var_tym = 0;
+		toastingSeconds = 0;
 		burnCounter = 0;
 		isBreadReady = false;
 		isBreadBurn = false;
@@ -106,7 +106,7 @@ public class toaster_functionality : MonoBehaviour {
 		// starts from zero.
 		if (transform.tag == "filled") {
 			transform.tag = "breadMaking";
-			var_tym		= 0;
+			toastingSeconds		= 0;
 			burnCounter = 0;
 			if (gamelogic_engine.isSound) {
 				audio.Stop ();
@@ -247,8 +247,8 @@ public class toaster_functionality : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Toasting timer. It waits 1 s, counts, and starts a new copy of itself until var_tym reaches
-	/// "toaster_timer". Each copy runs once, so only one tick is pending at a time.
+	/// Toasting timer. It waits 1 s, counts, and starts a new copy of itself until toastingSeconds
+	/// reaches "toaster_timer". Each copy runs once, so only one tick is pending at a time.
 	/// </summary>
 	IEnumerator breadMaking_coroutine () {
 
@@ -256,18 +256,18 @@ public class toaster_functionality : MonoBehaviour {
 
 		// If "toaster_timer" is missing, GetInt returns 0. The first check then fails, and the
 		// toast is ready after 1 s.
-		if (var_tym < PlayerPrefs.GetInt ("toaster_timer")) {
+		if (toastingSeconds < PlayerPrefs.GetInt ("toaster_timer")) {
 
 			// Time stops while the in-game store is open. The tutorial keeps counting even with
 			// the store open.
 			if(!loadLevels.isStoreOpenInGamePlay || PlayerPrefsX.GetBool("isTutorial")) {
-				var_tym++;
+				toastingSeconds++;
 			}
 
 			// The burn tutorial adds 2 more per tick, up to 3 per second. For example, a timer of
 			// 9 finishes in 3 s instead of 9 s.
 			if(PlayerPrefsX.GetBool("isbreadBurnTutorial")) {
-				var_tym+=2;
+				toastingSeconds+=2;
 			} 
 
 			StartCoroutine ("breadMaking_coroutine");
