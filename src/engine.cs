@@ -19,8 +19,8 @@ public class engine : MonoBehaviour
     {
 
         isClouds = true;
-        // A value of -1 keeps the screen from dimming while the game runs.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen from dimming while the game runs.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         game_engine = GameObject.Find("Engine");
         // This has to run before LoadLevel, or the engine object is destroyed along with the
         // bootstrap scene.

@@ -52,7 +52,12 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int sleepTimeout { get; set; } = -2;
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1, SystemSetting = -2;
 	}
 
 	public enum KeyCode { None = 0, Escape = 27 }

@@ -45,7 +45,7 @@ namespace UnityEngine
 			foreach (GameObject go in all) go.destroyed = true;
 			all.Clear(); routines.Clear(); destroys.Clear(); inputs.Clear(); Log.Clear();
 			Time.now = Time.realNow = 0; Time.deltaTime = 0; Time.frameCount = 0; Time.timeScale = 1f;
-			AudioListener.volume = 1f; Screen.sleepTimeout = -2; Input.keyDown = KeyCode.None;
+			AudioListener.volume = 1f; Screen.sleepTimeout = SleepTimeout.SystemSetting; Input.keyDown = KeyCode.None;
 			pendingLevel = guiClick = null; quit = false; OnLoadLevel = null;
 			Random.rng = new System.Random(1);
 			Application.persistentDataPath = dataPath ?? Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
