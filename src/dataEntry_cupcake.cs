@@ -146,8 +146,9 @@ public class dataEntry_cupcake : MonoBehaviour {
 	/// <summary>
 	/// Sets everything a level needs from level_cupcake.selected_level. It clears the serving
 	/// tallies and all fifteen kind counts, fills in the chosen level's values, sets how many
-	/// customers may be lost, works out the final time and then builds the two shuffled queues. It
-	/// runs from Awake and again each time customer_generatorCupcake.regenerateCustomers is raised.
+	/// customers may be lost, works out the final time and then adds one wave to the two shuffled
+	/// queues. It runs from Awake and again each time customer_generatorCupcake.regenerateCustomers
+	/// is raised.
 	/// </summary>
 	public void levelDetails_mode1 (){
 	
